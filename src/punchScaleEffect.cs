@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class punchScaleEffect : MonoBehaviour {
+
+	public float scaleX = 0.3f , scaleY = 0.3f,time = 1.5f;
+
+	// Use this for initialization
+	void Start () {
+
+		// Only positive amounts are used; if both are zero or negative no punch runs.
+		if(scaleX > 0 && scaleY <= 0)
+		{
+
+		iTween.PunchScale(gameObject,iTween.Hash("x",scaleX, "easeType", iTween.EaseType.linear , "loopType" , iTween.LoopType.pingPong, "time", time));
+		}else if(scaleY > 0 && scaleX <= 0)
+		{
+		iTween.PunchScale(gameObject,iTween.Hash("y",scaleY, "easeType", iTween.EaseType.linear , "loopType" , iTween.LoopType.pingPong , "time", time));
+		}else if(scaleY > 0 && scaleX > 0)
+		{
+		iTween.PunchScale(gameObject,iTween.Hash("x",scaleX,"y" ,scaleY, "easeType", iTween.EaseType.linear , "loopType" , iTween.LoopType.pingPong,"time",time));
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	}
+}
