@@ -4,6 +4,7 @@ using System.Collections;
 public class EatingScene : MonoBehaviour {
 
 	public GameObject Storescene,plusBtn,foodItem,eatingScene,parrot;
+	public ColorManager[] colorManager;
 
 	// Use this for initialization
 	void Start () {
@@ -27,6 +28,19 @@ public class EatingScene : MonoBehaviour {
 		// The sprite is loaded by the name set in ProjectManager, and it must exist under
 		// Resources/things.
 		foodItem.GetComponent <SpriteRenderer>().sprite = (Sprite)Resources.Load<Sprite>("things/"+ProjectManager.nameOfItemToEat);
+	}
+	public void onFoodClick (GameObject food) {
+		StoreItemPricePurchaseType detail = food.GetComponent<StoreItemPricePurchaseType>();
+		if (int.Parse(detail.pruchaseLevel) <= ProjectManager.levelProgressController.getLevelNo() && ProjectManager.coinsController.GetCurrentCoins(detail.purhcaseType) >= int.Parse(detail.storeItemPrice)) {
+			ProjectManager.coinsController.RemoveCoins(int.Parse(detail.storeItemPrice), detail.purhcaseType);
+			ProjectManager.storeItemPurchaseDetail = detail;
+			ProjectManager.nameOfItemToEat = food.GetComponent<SpriteRenderer>().sprite.name;
+			foreach (ColorManager entry in colorManager)
+				if (entry.fruitName.ToString() == ProjectManager.nameOfItemToEat)
+					ProjectManager.fruitColor = entry.fruitColor;
+			itemSetUp();
+			Storescene.SetActive(false);
+		}
 	}
 	IEnumerator onItemPressed () {
 		ProjectManager.isEating = true;

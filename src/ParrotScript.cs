@@ -74,7 +74,7 @@ public class ParrotScript : MonoBehaviour {
 				FromScene =ComingFromScene.Food;
 				peeBgBtn.SetActive(false);
 				parrotCamera.transform.position = GameObject.Find("cameraPos").transform.position;
-				parrotCamera.GetComponent<CamerMovement>().enabled = false;
+				parrotCamera.GetComponent<BackGroundCameraMove>().enabled = false;
 				eatingScene.SetActive(true);
 				foodTray.SetActive(false);
 				home.SetActive(true);
@@ -89,7 +89,7 @@ public class ParrotScript : MonoBehaviour {
 			FromScene =ComingFromScene.Pee;
 			peeBgBtn.SetActive(false);
 			parrotCamera.transform.position = GameObject.Find("cameraPos").transform.position;
-			parrotCamera.GetComponent<CamerMovement>().enabled = false;
+			parrotCamera.GetComponent<BackGroundCameraMove>().enabled = false;
 			peeScene.SetActive(true);
 			home.SetActive(true);
 			food.SetActive(false);
@@ -105,7 +105,7 @@ public class ParrotScript : MonoBehaviour {
 			// Entering the toy scene clears isPee, so the home button is not blocked by it.
 			ProjectManager.isPee = false;
 			parrotCamera.transform.position = GameObject.Find("cameraPos").transform.position;
-			parrotCamera.GetComponent<CamerMovement>().enabled = false;
+			parrotCamera.GetComponent<BackGroundCameraMove>().enabled = false;
 		
 			peeScene.SetActive(false);
 			
@@ -146,7 +146,7 @@ public class ParrotScript : MonoBehaviour {
 		peeBgBtn.SetActive(true);
 		parrot.GetComponent<BoxCollider>().enabled = true;
 		parrot.transform.position = parrotTransform;
-		parrotCamera.GetComponent<CamerMovement>().enabled = true;
+		parrotCamera.GetComponent<BackGroundCameraMove>().enabled = true;
 		upperPanel.SetActive(true);
 		eatingScene.SetActive(false);
 		peeScene.SetActive(false);
