@@ -7,6 +7,7 @@ public class CoinsController : MonoBehaviour {
     public GameObject coinsParticle;
 
 	void Awake() {
+		ProjectManager.coinsController = this;
 		SetCurrentCoins();
 	}
 

@@ -23,7 +23,7 @@ public class StoreScene : MonoBehaviour {
 	
 	private int counter = 1;
 	
-	void Start(){
+	void Awake(){
 		
 		InitializeStoreItems();
 	}
