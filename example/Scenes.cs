@@ -17,7 +17,7 @@ public static class Scenes
 	public static void Loading()
 	{
 		GameObject bar = Obj("bar", null, 0, 0);
-		bar.AddComponent<Image>();
+		bar.AddComponent<Image>().fillAmount = 0;
 		Obj("loading", null, 0, 0).AddComponent<LoadingScene>().bar = bar;
 		Obj("lockInApps", null, 0, 0).AddComponent<LockInApps>();
 	}
@@ -244,7 +244,7 @@ public static class Scenes
 	/// <summary>Objects carrying the effects and the drag scripts, kept under "effects" (inactive until opened).</summary>
 	static void Effects()
 	{
-		GameObject effects = Obj("effects", null, 0, 10);
+		GameObject effects = Obj("effects", null, 0, 2);
 		Effect<ButtonEffect>("buttonEffect", effects).delay = 0.5f;
 		FadeIn fadeIn = Effect<FadeIn>("fadeIn", effects);
 		fadeIn.time = 1; fadeIn.alphaVal = 1;
@@ -252,7 +252,7 @@ public static class Scenes
 		fadeOut.time = 1; fadeOut.alphaVal = 1;
 		fadeOut.GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
 		FadeInPulse pulse = Effect<FadeInPulse>("fadeInPulse", effects);
-		pulse.time = 1; pulse.fadeUpto = 0.2f;
+		pulse.time = 3; pulse.fadeUpto = 0.2f;
 		EYEBLINK blink = Effect<EYEBLINK>("eyeBlink", effects);
 		blink.timeMin = 1; blink.timeMax = 2;
 		Effect<EYEBLINK1>("eyeBlink1", effects).time = 1;
@@ -269,16 +269,20 @@ public static class Scenes
 		move.x = 1; move.time = 1; move.easeType = iTween.EaseType.linear; move.loopType = iTween.LoopType.pingPong;
 		Effect<punchScaleEffect>("punchScale", effects);
 		DragBehaviour drag = Effect<DragBehaviour>("dragBox", effects);
-		drag.IsConstrained = true; drag.LowerLimitX = -1; drag.UpperLimitX = 1; drag.LowerLimitY = 9; drag.UpperLimitY = 11;
+		drag.transform.localPosition = new Vector3(1.5f, 0, 0);
+		drag.GetComponent<SpriteRenderer>().sortingOrder = 3;
+		drag.IsConstrained = true; drag.LowerLimitX = 0.8f; drag.UpperLimitX = 2.2f; drag.LowerLimitY = 1.5f; drag.UpperLimitY = 2.5f;
 		drag.IsChangeSprite = true; drag.DragSpriteName = "box_drag";
-		Effect<Drag2>("drag2Box", effects);
+		Effect<Drag2>("drag2Box", effects).transform.localPosition = new Vector3(-1.5f, 0, 0);
 		effects.SetActive(false);
 	}
 
 	static T Effect<T>(string name, GameObject parent) where T : Component
 	{
 		GameObject go = Sprite(name, parent, 0, 0, name, 2);
-		go.AddComponent<tk2dSprite>().Collection = Collection();
+		tk2dSprite sprite = go.AddComponent<tk2dSprite>();
+		sprite.Collection = Collection();
+		sprite.SetSprite(name);
 		go.AddComponent<BoxCollider>();
 		return go.AddComponent<T>();
 	}
