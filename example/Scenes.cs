@@ -342,7 +342,7 @@ public static class Scenes
 	{
 		GameObject go = new GameObject(name);
 		if (parent != null) go.transform.parent = parent.transform;
-		go.transform.position = new Vector3(x, y, z);
+		go.transform.localPosition = new Vector3(x, y, z);
 		return go;
 	}
 
