@@ -431,17 +431,19 @@ public class JobTests
 	{
 		Home();
 		Program.Run(new[] { "open", "effects" });
-		Engine.Run(0.3f);
-		Vector3 insect = Find("insect").transform.position;
-		Engine.Run(2);
+		string[] names = { "buttonEffect", "fadeIn", "fadeOut", "fadeInPulse", "eyeBlink", "eyeBlink1", "rotation", "title", "zoom", "drop", "football", "insect", "moveIndication", "punchScale" };
+		Func<string, string> state = n => { Transform t = Find(n).transform; return "" + t.position + t.localScale + t.localEulerAngles + Script<tk2dSprite>(n).color; };
+		var first = names.ToDictionary(n => n, state);
+		var changed = new System.Collections.Generic.HashSet<string>();
+		for (int i = 0; i < 28; i++)
+		{
+			Engine.Run(0.1f);
+			changed.UnionWith(names.Where(n => state(n) != first[n]));
+		}
+		Assert.Equal(names, names.Where(changed.Contains));
 		Assert.True(Script<tk2dSprite>("fadeIn").color.a <= 0);
-		Assert.Equal(1f, Script<tk2dSprite>("fadeOut").color.a, 2);
 		Assert.Equal(new Vector3(0, 2, 0), Find("title").transform.position);
-		Assert.NotEqual(Vector3.one, Find("zoom").transform.localScale);
-		Assert.NotEqual(insect, Find("insect").transform.position);
-		Assert.NotEqual(Vector3.zero, Find("rotation").transform.localEulerAngles);
-		Assert.NotNull(Find("fadeInPulse"));
-		Engine.Run(1.1f);
+		Engine.Run(0.3f);
 		Assert.Null(Find("fadeInPulse"));
 	}
 
