@@ -31,7 +31,7 @@ public static class Program
 		switch (w[0])
 		{
 			case "wait": Engine.Run(Float(w[1])); break;
-			case "click": case "touch": Engine.Click(Find(w[1])); break;
+			case "click": case "touch": Engine.Click(Find(Rest(w))); break;
 			case "down": Print("pressed", "" + Engine.MouseDown(Float(w[1]), Float(w[2]))); break;
 			case "drag": Engine.MouseDrag(Float(w[1]), Float(w[2])); break;
 			case "up": Engine.MouseUp(Float(w[1]), Float(w[2])); break;
@@ -42,9 +42,9 @@ public static class Program
 				break;
 			case "pause": Engine.Pause(true); Engine.Step(); break;
 			case "resume": Engine.Pause(false); Engine.Step(); break;
-			case "open": Find(w[1]).SetActive(true); Engine.Step(); break;
-			case "close": Find(w[1]).SetActive(false); Engine.Step(); break;
-			case "show": Show(Find(w[1])); break;
+			case "open": Find(Rest(w)).SetActive(true); Engine.Step(); break;
+			case "close": Find(Rest(w)).SetActive(false); Engine.Step(); break;
+			case "show": Show(Find(Rest(w))); break;
 			case "dialog":
 				// The dress-up scene that opens the dialog is the host's: it names the category and the target.
 				DressupDialogScene.itemPosition(Find(w[2]));
@@ -90,6 +90,9 @@ public static class Program
 	{
 		return GameObject.Find(name) ?? Engine.FindAny(name) ?? throw new ArgumentException("no object " + name);
 	}
+
+	/// <summary>An object name may hold spaces, as the dress-up items do: "envelop (1)".</summary>
+	static string Rest(string[] w) { return string.Join(" ", w.Skip(1)); }
 
 	static float Float(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
