@@ -419,6 +419,7 @@ public class JobTests
 		Home();
 		RelationBarController bar = ProjectManager.relationBarController;
 		bar.IncreaseRelationBar(0.3f);
+		Assert.Equal(0.3f, PlayerPrefs.GetFloat("relationBar"), 3);
 		bar.DereaseRelationBar(0.1f);
 		Assert.Equal(0.2f, Find("relationBar").transform.localScale.x, 3);
 		Assert.Equal(0.2f, PlayerPrefs.GetFloat("relationBar"), 3);
