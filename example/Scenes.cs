@@ -333,7 +333,7 @@ public static class Scenes
 	{
 		var names = new List<string> { "dlg_Box", "cross", "lock", "box", "box_drag", "GP_SCISSOR_BAR", "buttonEffect", "fadeIn", "fadeOut", "fadeInPulse", "eyeBlink", "eyeBlink1", "rotation", "title", "zoom", "drop", "football", "insect", "moveIndication", "punchScale", "dragBox", "drag2Box" };
 		for (int i = 1; i <= 9; i++)
-			foreach (string prefix in new[] { "(", "envelop (", "stamp (", "_dress (", "cap (", "pecifire (", "girl_dress (", "girl_socks (", "girl_shoes (" }) names.Add(prefix + i + ")");
+			foreach (string prefix in new[] { "(", "envelop (", "stamp (", "Wing (", "cap (", "pecifire (", "girl_dress (", "girl_socks (", "girl_shoes (" }) names.Add(prefix + i + ")");
 		for (int i = 1; i <= 9; i++) names.Add("bandage" + i);
 		return new tk2dSpriteCollectionData(names.ToArray());
 	}

@@ -96,9 +96,9 @@ public class Drag2d : MonoBehaviour {
 	}
 
 	void Update(){
-		if (speed >= 0 && startMove) {
+		if (speed > 0 && startMove) {
 			// Each frame removes the fraction deltaTime * deceleration / speed of velocity, e.g.
-			// 0.02 * 5 / 10 = 1%. A speed of 0 divides by zero.
+			// 0.02 * 5 / 10 = 1%. A speed of 0 leaves the velocity as it is.
 			GetComponent<Rigidbody2D>().velocity -= GetComponent<Rigidbody2D>().velocity * ((Time.deltaTime * deceleration) / speed);	
 		}
 	}

@@ -103,13 +103,14 @@ public class DressupDialogScene : MonoBehaviour {
 		GameManager.Instance.buttonsBandage.SetActive(false);
 	}
 	/// <summary>
-	/// Returns the target to the 1.5 scale used by the clothes selection. The 1.3 scale comes from
-	/// itemPosition.
+	/// Returns the target from the 1.3 scale of itemPosition to the scale its selection uses: 1.5
+	/// for clothes, 1 for the other categories.
 	/// </summary>
 	void crossButtonClicked(){
 		destroyChilds();
 		EnableButtons();
-		iTween.ScaleTo(itemObj, iTween.Hash("x", 1.5f, "y", 1.5f, "time", 0.5f));
+		float scale = GameManager.Instance.s_DialogObjectName.Equals("clothes") ? 1.5f : 1f;
+		iTween.ScaleTo(itemObj, iTween.Hash("x", scale, "y", scale, "time", 0.5f));
 
 	}
 	/// <summary>
@@ -172,9 +173,7 @@ public class DressupDialogScene : MonoBehaviour {
 		}
 		if(GameManager.Instance.s_DialogObjectName.Equals("wings"))
 		{
-			// The wings picker lists "Wing (n)" items, but this branch looks up "_dress (n)" on
-			// the target's collection.
-			itemObj.GetComponent<tk2dSprite>().SetSprite(itemObj.GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("_dress ("+GameManager.Instance.i_selectedItem+")"));
+			itemObj.GetComponent<tk2dSprite>().SetSprite(itemObj.GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("Wing ("+GameManager.Instance.i_selectedItem+")"));
 			GameManager.Instance.selectedwing = pItemNumber;
 		}
 		if(GameManager.Instance.s_DialogObjectName.Equals("dress"))

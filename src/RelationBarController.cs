@@ -26,13 +26,12 @@ public class RelationBarController : MonoBehaviour {
 	public void IncreaseRelationBar(float valToInc)
 	{
 		Debug.Log (" Inside IncreaseRelationBar : Last Level "+lastLevel+"  RelationBarValue : "+relationBarValue);
-		// Growth stops only when the value is exactly 1. Since values above 1 are kept while the
-		// scale is capped at 1, the bar can keep growing past full.
+		// Growth stops once the value reaches 1, where it is capped.
 		if(lastLevel!=relationBarValue){
 			float previousVal = gameObject.GetComponent<Transform> ().localScale.x;
 			valToInc = valToInc+previousVal;
-			relationBarValue =valToInc;
-			// The scale is capped at 1, but the value that gets saved is not capped.
+			relationBarValue =Mathf.Clamp01(valToInc);
+			// The scale and the saved value are both capped at 1.
 			if(valToInc<=1){
 				gameObject.GetComponent<Transform> ().localScale = new Vector3 (relationBarValue, 1, 1);
 			}
@@ -49,9 +48,8 @@ public class RelationBarController : MonoBehaviour {
 		// zero.
 		if (relationBarValue > firstLevel) {
 			float previousVal = gameObject.GetComponent<Transform> ().localScale.x;
-			previousVal = previousVal - valToDec;
+			previousVal = Mathf.Clamp01(previousVal - valToDec);
 			relationBarValue = previousVal;
-			// A negative value is still saved even though the scale is not updated for it.
 			if(previousVal>=0){
 			gameObject.GetComponent<Transform> ().localScale = new Vector3 (relationBarValue,1,1);
 			}

@@ -24,25 +24,25 @@ public class Rotation : MonoBehaviour {
 		if(!isReady)
 			return;
 
-		// Speed is in degrees per second since it is scaled by frame time; reverse turns the other
-		// way about the same axis. Any other direction value does nothing.
+		// Speed is in degrees per second since it is scaled by frame time; the axis is the object's
+		// own, and reverse turns the other way about it. Any other direction value does nothing.
 		if(!reverse)
 		{
 			if(direction == Direction.Front)
-				transform.Rotate(transform.forward * Time.deltaTime *speed);
+				transform.Rotate(Vector3.forward * Time.deltaTime *speed);
 			else if(direction == Direction.Up)
-				transform.Rotate( transform.up * Time.deltaTime *speed);
+				transform.Rotate( Vector3.up * Time.deltaTime *speed);
 			else if(direction == Direction.Right)
-				transform.Rotate( transform.right * Time.deltaTime *speed);
+				transform.Rotate( Vector3.right * Time.deltaTime *speed);
 		}
 		else if(reverse)
 		{
 			if(direction == Direction.Front)
-				transform.Rotate(-transform.forward * Time.deltaTime *speed);
+				transform.Rotate(-Vector3.forward * Time.deltaTime *speed);
 			else if(direction == Direction.Up)
-				transform.Rotate( -transform.up * Time.deltaTime *speed);
+				transform.Rotate( -Vector3.up * Time.deltaTime *speed);
 			else if(direction == Direction.Right)
-				transform.Rotate( -transform.right * Time.deltaTime *speed);
+				transform.Rotate( -Vector3.right * Time.deltaTime *speed);
 		}
 	}
 }

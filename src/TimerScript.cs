@@ -62,11 +62,11 @@ public class TimerScript : MonoBehaviour {
 		if(gameObject.GetComponent<tk2dSlicedSprite>().dimensions.y>0){
 			time--;
 			Debug.LogError("timer running"+time);
-			// The cast truncates each tick. With yDecrement 0.5, 100 becomes 99 and then 98, so
-			// every tick drops at least one whole point.
-			int tempVal=(int)(gameObject.GetComponent<tk2dSlicedSprite>().dimensions.y - yDecrement);
+			// The meter keeps the fraction, so with yDecrement 0.5, 100 becomes 99.5 and then 99;
+			// the label shows the whole part.
+			float tempVal=gameObject.GetComponent<tk2dSlicedSprite>().dimensions.y - yDecrement;
 			gameObject.GetComponent<tk2dSlicedSprite>().dimensions= new Vector2 (100, tempVal);
-			text.GetComponent<TextMesh>().text="" + tempVal +"%";
+			text.GetComponent<TextMesh>().text="" + (int)tempVal +"%";
 			updateHealthBar(false);
 		}else{
 			stopTimer();

@@ -83,7 +83,7 @@ public class JobTests
 		Assert.Equal("99%", Text("foodTxt"));
 		Script<TimerScript>("foodBar").stopTimer();
 		Engine.Run(60);
-		Assert.Equal(99, Meter("foodBar"));
+		Assert.Equal(99.5f, Meter("foodBar"));
 		SetMeter("foodBar", 80);
 		Engine.Pause(true);
 		Assert.Contains("Rolo: Your Rolo is Hungry Feed Him Now in 7200 s", AndroidNotificationManager.instance.Scheduled);
@@ -372,6 +372,9 @@ public class JobTests
 		Assert.True(Printed("[particles] Sparks emit off"));
 		Assert.Null(Find("(1)"));
 		Assert.True(Find("buttons").activeSelf);
+		Program.Run(new[] { "dialog", "wings", "clamp1" });
+		Click("Wing (2)");
+		Assert.Equal("Wing (2)", Script<tk2dSprite>("clamp1").CurrentSprite.name);
 		Program.Run(new[] { "dialog", "stick", "clamp1" });
 		Assert.NotNull(Find("bandage1)"));
 		Click("crossDialog");
@@ -424,7 +427,12 @@ public class JobTests
 		Assert.Equal(0.2f, Find("relationBar").transform.localScale.x, 3);
 		Assert.Equal(0.2f, PlayerPrefs.GetFloat("relationBar"), 3);
 		Home(false);
-		Assert.Equal(0.2f, ProjectManager.relationBarController.GetCurrentRelationBarValue(), 3);
+		bar = ProjectManager.relationBarController;
+		Assert.Equal(0.2f, bar.GetCurrentRelationBarValue(), 3);
+		bar.IncreaseRelationBar(0.9f);
+		Assert.Equal(1f, PlayerPrefs.GetFloat("relationBar"));
+		bar.DereaseRelationBar(1.5f);
+		Assert.Equal(0f, PlayerPrefs.GetFloat("relationBar"));
 	}
 
 	[Fact]
