@@ -262,6 +262,7 @@ public class JobTests
 	{
 		Home();
 		Click("foodBtn"); Click("plusBtn");
+		Assert.True(Printed("[ad] interstitial 1"));
 		Transform apple = Find("appleItem").transform, grapes = Find("grapesItem").transform;
 		Assert.Equal("10", apple.GetChild(0).GetChild(0).GetComponent<TextMesh>().text);
 		Assert.False(apple.GetChild(1).gameObject.activeSelf);
