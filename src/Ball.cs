@@ -22,7 +22,7 @@ public class Ball : MonoBehaviour {
 
 
 	void OnCollisionEnter2D(Collision2D col){
-		gameObject.GetComponent<AudioSource>().clip = gameObject.GetComponent<Ball>().soundClips[1];
+		gameObject.GetComponent<AudioSource>().clip = soundClips[1];
 		
 		// Checks go in order, so a sprite name matching several keys takes the first branch. Only
 		// the fallback branch switches to clip 0; the others keep clip 1.
@@ -41,7 +41,7 @@ public class Ball : MonoBehaviour {
 			
 		}
 		else{
-			gameObject.GetComponent<AudioSource>().clip = gameObject.GetComponent<Ball>().soundClips[0];
+			gameObject.GetComponent<AudioSource>().clip = soundClips[0];
 		}
 		
 			gameObject.GetComponent<AudioSource> ().Play ();

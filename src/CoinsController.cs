@@ -41,7 +41,7 @@ public class CoinsController : MonoBehaviour {
         PlayerPrefs.SetInt("diamonds", GetCurrentCoins(coinsType) + coinsToAdd);
         mainDiamondCounter.GetComponent<TextMesh>().text = GetCurrentCoins(coinsType).ToString();
         }
-        UpdateMainCoinsLable();
+        UpdateMainCoinsLabel();
         coinsParticle.SetActive(true);
         // Flies the particle up for one second, and coinsDone resets it. If a second call comes
         // before that, a new tween starts from wherever the particle is at that moment.
@@ -70,7 +70,7 @@ public class CoinsController : MonoBehaviour {
             mainDiamondCounter.GetComponent<TextMesh>().text = GetCurrentCoins(coinsType).ToString();
         }
 		
-		UpdateMainCoinsLable();
+		UpdateMainCoinsLabel();
 	}
 	
 	/// <summary>
@@ -90,7 +90,7 @@ public class CoinsController : MonoBehaviour {
         mainDiamondCounter.GetComponent<TextMesh>().text = PlayerPrefs.GetInt("diamonds").ToString();
 	}
 
-	public void UpdateMainCoinsLable(){
+	public void UpdateMainCoinsLabel(){
         mainCoinsCounter.GetComponent<TextMesh>().text = PlayerPrefs.GetInt("coins").ToString();
         mainDiamondCounter.GetComponent<TextMesh>().text = PlayerPrefs.GetInt("diamonds").ToString();
 	}

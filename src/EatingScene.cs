@@ -27,7 +27,7 @@ public class EatingScene : MonoBehaviour {
 		foodItem.GetComponent<BoxCollider>().enabled = true;
 		// The sprite is loaded by the name set in ProjectManager, and it must exist under
 		// Resources/things.
-		foodItem.GetComponent <SpriteRenderer>().sprite = (Sprite)Resources.Load<Sprite>("things/"+ProjectManager.nameOfItemToEat);
+		foodItem.GetComponent <SpriteRenderer>().sprite = Resources.Load<Sprite>("things/"+ProjectManager.nameOfItemToEat);
 	}
 	public void onFoodClick (GameObject food) {
 		StoreItemPricePurchaseType detail = food.GetComponent<StoreItemPricePurchaseType>();

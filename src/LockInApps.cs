@@ -6,9 +6,9 @@ public class LockInApps : MonoBehaviour {
 	void Start () {
 		// Runs only on the first launch and seeds the keys that the other controllers read in
 		// Awake.
-		if(!PlayerPrefsX.GetBool("isFirstTime", false))
+		if(!PlayerPrefsX.GetBool(ProjectManager.isFirstTime, false))
 		{
-            PlayerPrefsX.SetBool("isFirstTime",true);
+            PlayerPrefsX.SetBool(ProjectManager.isFirstTime,true);
 			PlayerPrefsX.SetBool("removeads", true);
 			PlayerPrefsX.SetBool("healthstats", false);
 			PlayerPrefs.SetInt("coins",200);

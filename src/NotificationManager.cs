@@ -25,7 +25,7 @@ public class NotificationManager : MonoBehaviour {
 		foreach(FireNotifcations fireNotifcations in notifications){
 			// Picks one message at random per entry each time the app is paused; an empty list
 			// makes Range return 0 and the index throws.
-			AndroidNotificationManager.instance.ScheduleLocalNotification ("" + notifcationTitle, fireNotifcations.notifcationText [UnityEngine.Random.Range(0,fireNotifcations.notifcationText.Count)], getTime(fireNotifcations));
+			AndroidNotificationManager.instance.ScheduleLocalNotification (notifcationTitle, fireNotifcations.notifcationText [UnityEngine.Random.Range(0,fireNotifcations.notifcationText.Count)], getTime(fireNotifcations));
 		}
 	}
 	public void CancelAll(){
@@ -64,12 +64,10 @@ public class NotificationManager : MonoBehaviour {
 				}
 	}
 	int getTime(TimeSpan time){
-		int seconds =0;
 			// Fractional seconds are truncated by the cast.
-			seconds = (int) time.TotalSeconds ;
-		return seconds;
+		return (int) time.TotalSeconds ;
 	}
 	public void TriggerNotifications (TimeSpan totalTime,string text)	{
-		AndroidNotificationManager.instance.ScheduleLocalNotification (string.Empty + notifcationTitle, text, getTime(totalTime));
+		AndroidNotificationManager.instance.ScheduleLocalNotification (notifcationTitle, text, getTime(totalTime));
 	}
 }

@@ -36,13 +36,7 @@ public class PurchaseController : MonoBehaviour {
 	/// Only 2 keeps the panel active; every other value hides it.
 	/// </summary>
 	public void closeCoinsUI(int i){
-		bool it=false;
-		if (i == 2) {
-			it = true;
-		} else {
-			it=false;
-		}
-		gameObject.SetActive(it);
+		gameObject.SetActive(i == 2);
 	}
 
 }

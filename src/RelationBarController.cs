@@ -41,9 +41,9 @@ public class RelationBarController : MonoBehaviour {
 			PlayerPrefs.SetFloat(gameObject.name,relationBarValue);
 		}
 	}
-	public void DereaseRelationBar(float valToDec)
+	public void DecreaseRelationBar(float valToDec)
 	{
-		Debug.Log (" Inside DereaseRelationBar : firstLevel "+firstLevel+"  RelationBarValue : "+relationBarValue);
+		Debug.Log (" Inside DecreaseRelationBar : firstLevel "+firstLevel+"  RelationBarValue : "+relationBarValue);
 		// firstLevel is never set, so it stays 0 and the bar can shrink only while it is above
 		// zero.
 		if (relationBarValue > firstLevel) {

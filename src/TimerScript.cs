@@ -121,7 +121,7 @@ public class TimerScript : MonoBehaviour {
 		}
 		
 		time = (int)(totaltime);
-		InvokeRepeating("TimerCount",TIMER_TIME,TIMER_TIME);
+		InvokeRepeating("TimerCount",TIMER_TIME,TIMER_REPEAT_RATE);
 		
 		text.GetComponent<TextMesh>().text= "" + Mathf.RoundToInt(gameObject.GetComponent<tk2dSlicedSprite>().dimensions.y) +"%";
 		setLastScaledValue();
@@ -132,7 +132,7 @@ public class TimerScript : MonoBehaviour {
 	public void startTimer()
 	{
 		setVisible(true);
-		InvokeRepeating("TimerCount",TIMER_TIME,TIMER_TIME);
+		InvokeRepeating("TimerCount",TIMER_TIME,TIMER_REPEAT_RATE);
 	}
 	
 	public void setVisible(bool visible)
@@ -294,10 +294,9 @@ public class TimerScript : MonoBehaviour {
 	
 	private int timeToGetNotified()
 	{
-		int minToGetNotified=0;
 		// Minutes until the bar reaches MinBarLevel, for example (65 - 20) / 0.5 = 90. At or below
 		// that level, PostMinBarLevelTime is used instead.
-		minToGetNotified = Mathf.RoundToInt((gameObject.GetComponent<tk2dSlicedSprite>().dimensions.y-MinBarLevel) / yDecrement);
+		int minToGetNotified = Mathf.RoundToInt((gameObject.GetComponent<tk2dSlicedSprite>().dimensions.y-MinBarLevel) / yDecrement);
 		
 		if(minToGetNotified>0)
 		{

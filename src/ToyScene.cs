@@ -160,11 +160,11 @@ public class ToyScene : MonoBehaviour
 
 			iTween.MoveTo (Obj, iTween.Hash ("x",(Obj.transform.position.x + 10f), "time", 1.0f, "easeType", iTween.EaseType.easeOutBack));
 			// The tween component is kept so stopToysAnimations can destroy it mid-move.
-			itweenOnObj = (Obj.GetComponent ("iTween") as iTween);
+			itweenOnObj = Obj.GetComponent<iTween> ();
 			yield return new WaitForSeconds (1.0f);
 			Obj.GetComponent<SpriteRenderer> ().flipX = true;
 			iTween.MoveTo (Obj, iTween.Hash ("x",(Obj.transform.position.x - 10f), "time", 1.0f, "easeType", iTween.EaseType.easeOutBack));
-			itweenOnObj = (Obj.GetComponent ("iTween") as iTween);
+			itweenOnObj = Obj.GetComponent<iTween> ();
 			yield return new WaitForSeconds (1.0f);
 			onstop = false;
 		} else if (onstart && !onstop) {
@@ -173,11 +173,11 @@ public class ToyScene : MonoBehaviour
 			
 		
 			iTween.MoveTo (Obj, iTween.Hash ("x",(Obj.transform.position.x - 10f), "time", 1.0f, "easeType", iTween.EaseType.easeOutBack));
-			itweenOnObj = (Obj.GetComponent ("iTween") as iTween);
+			itweenOnObj = Obj.GetComponent<iTween> ();
 			yield return new WaitForSeconds (1.0f);
 			Obj.GetComponent<SpriteRenderer> ().flipX = false;
 			iTween.MoveTo (Obj, iTween.Hash ("x",(Obj.transform.position.x + 10f), "time", 1.0f, "easeType", iTween.EaseType.easeOutBack));
-			itweenOnObj = (Obj.GetComponent ("iTween") as iTween);
+			itweenOnObj = Obj.GetComponent<iTween> ();
 			yield return new WaitForSeconds (1.0f);
 			onstop = false;	
 			
@@ -194,22 +194,22 @@ public class ToyScene : MonoBehaviour
 			onstop = true;
 			// Moves 10 up and 10 left over 2.5 s, then back, for 5 s in total.
 			iTween.MoveTo (Obj, iTween.Hash ("x",(Obj.transform.position.x - 10f), "y",Obj.transform.position.y+10f, "time", 2.5f, "easeType", iTween.EaseType.easeInBack));
-			itweenOnObj = (Obj.GetComponent ("iTween") as iTween);
+			itweenOnObj = Obj.GetComponent<iTween> ();
 			yield return new WaitForSeconds (2.5f);
 			Obj.GetComponent<SpriteRenderer> ().flipX = true;
 			iTween.MoveTo (Obj, iTween.Hash ("x",(Obj.transform.position.x + 10f), "y",Obj.transform.position.y-10f,"time", 2.5f, "easeType", iTween.EaseType.easeOutBack));
-			itweenOnObj = (Obj.GetComponent ("iTween") as iTween);
+			itweenOnObj = Obj.GetComponent<iTween> ();
 			yield return new WaitForSeconds (2.5f);
 			onstop = false;
 		} else if (onstart && !onstop) {
 			onstart = false;
 			onstop = true;
 			iTween.MoveTo (Obj, iTween.Hash ("x",(Obj.transform.position.x + 10f), "y",Obj.transform.position.y+10f, "time", 2.5f, "easeType", iTween.EaseType.linear));
-			itweenOnObj = (Obj.GetComponent ("iTween") as iTween);
+			itweenOnObj = Obj.GetComponent<iTween> ();
 			yield return new WaitForSeconds (2.5f);
 			Obj.GetComponent<SpriteRenderer> ().flipX = false;
 			iTween.MoveTo (Obj, iTween.Hash ("x",(Obj.transform.position.x - 10f),"y",Obj.transform.position.y-10f, "time", 2.5f, "easeType", iTween.EaseType.linear));
-			itweenOnObj = (Obj.GetComponent ("iTween") as iTween);
+			itweenOnObj = Obj.GetComponent<iTween> ();
 			yield return new WaitForSeconds (2.5f);
 			onstop = false;			
 		}

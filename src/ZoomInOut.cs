@@ -7,7 +7,7 @@ public float x,y,time;
 	// Use this for initialization
 	void Start () {
 
-		StartCoroutine(fun1());
+		StartCoroutine(stretchX());
 	
 	}
 	
@@ -16,20 +16,20 @@ public float x,y,time;
 	
 	}
 
-	IEnumerator fun1()
+	IEnumerator stretchX()
 	{
 		// Alternates squash and stretch forever: x=0.1, y=0.1 gives 1.1 by 0.9, then 0.9 by 1.1,
 		// each taking time seconds.
 		iTween.ScaleTo(gameObject,iTween.Hash("x",1 + x,"y",1 - y,"time",time,"easeType",iTween.EaseType.linear));
 		yield return new WaitForSeconds(time);
-		StartCoroutine(fun2());
+		StartCoroutine(stretchY());
 	
 	}
-	IEnumerator fun2()
+	IEnumerator stretchY()
 	{
 		iTween.ScaleTo(gameObject,iTween.Hash("x", 1 -x,"y",1  + y,"time",time,"easeType",iTween.EaseType.linear));
 		yield return new WaitForSeconds(time);
-		StartCoroutine(fun1());
+		StartCoroutine(stretchX());
 		
 	}
 }

@@ -424,7 +424,7 @@ public class JobTests
 		RelationBarController bar = ProjectManager.relationBarController;
 		bar.IncreaseRelationBar(0.3f);
 		Assert.Equal(0.3f, PlayerPrefs.GetFloat("relationBar"), 3);
-		bar.DereaseRelationBar(0.1f);
+		bar.DecreaseRelationBar(0.1f);
 		Assert.Equal(0.2f, Find("relationBar").transform.localScale.x, 3);
 		Assert.Equal(0.2f, PlayerPrefs.GetFloat("relationBar"), 3);
 		Home(false);
@@ -432,7 +432,7 @@ public class JobTests
 		Assert.Equal(0.2f, bar.GetCurrentRelationBarValue(), 3);
 		bar.IncreaseRelationBar(0.9f);
 		Assert.Equal(1f, PlayerPrefs.GetFloat("relationBar"));
-		bar.DereaseRelationBar(1.5f);
+		bar.DecreaseRelationBar(1.5f);
 		Assert.Equal(0f, PlayerPrefs.GetFloat("relationBar"));
 	}
 
