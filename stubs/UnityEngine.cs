@@ -333,7 +333,6 @@ namespace UnityEngine
 		public T GetComponent<T>() { return components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault(); }
 		public T[] GetComponents<T>() { return components.Where(c => !c.destroyed).OfType<T>().ToArray(); }
 		public Component GetComponent(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
-		public Component GetComponent(string type) { return components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type); }
 		/// <summary>Depth first through self and children; inactive children are searched too.</summary>
 		public T GetComponentInChildren<T>()
 		{
@@ -433,7 +432,6 @@ namespace UnityEngine
 		public override string name { get { return go.name; } set { go.name = value; } }
 		public string tag { get { return go.tag; } set { go.tag = value; } }
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
-		public Component GetComponent(string type) { return go.GetComponent(type); }
 		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
 		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
 		internal Component Copy() { return (Component)MemberwiseClone(); }
